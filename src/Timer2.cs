@@ -1,0 +1,83 @@
+using UnityEngine;
+
+/// <summary>
+/// Passes when the countdown runs out before the button is touched, and fails half a second after
+/// it is touched.
+/// </summary>
+public class Timer2 : MonoBehaviour {
+	
+	private double timeLeft;
+	private double timeNext;
+	private GUIStyle styleText;
+	private bool cambio;
+	public WhenCollisionPressButton pressingButton;
+
+	
+	// Use this for initialization
+	
+	void Start (){
+		
+		timeLeft=3; //EL TIEMPO NO PUEDE SER MENOR QUE EL DE UNA DE LAS DOS ANIMACIONES
+		cambio = false;
+		// Gives 0.5 seconds past the countdown's start value before a press reports a failure.
+		timeNext = timeLeft + 0.5;
+		styleText = new GUIStyle();
+		styleText.fontSize=45;
+	}
+	
+	bool showRemaining = true;
+	
+	void Update (){
+		
+		if (!this.pressingButton.change) {
+
+			// Time is subtracted twice per frame here, so the countdown runs at double speed.
+			timeLeft = timeLeft - Time.deltaTime;
+
+			print (this.pressingButton.change);
+			
+			timeLeft = timeLeft - Time.deltaTime;
+			
+			//AQUI DIFERENTE AL SCRIPT DEL TIMER1
+			
+			if (timeLeft < 0){
+				// correct is not guarded and is called on every frame once timeLeft is below zero.
+				showRemaining = false; 
+				correct ();
+			}
+		}
+		else {
+			timeNext -= Time.deltaTime;
+			
+			// incorrect is likewise called on every frame once timeNext is below zero.
+			if (timeNext < 0) {
+				incorrect();
+			}
+		}
+	}
+	void OnGUI(){
+		double nextsecond = timeLeft % 60;
+		double nextmili = timeLeft * 100 % 100;
+		
+		
+		int first=(int)nextsecond;
+		
+		int second = (int)nextmili;
+		
+		//el string para que el primer valor sea decimal y el segundo milisegundos
+		string timernotime = string.Format ("{0:00}:{1:00}",first, second);
+		
+		if (showRemaining) {
+			GUI.Label (new Rect (0,0, 10, 10), timernotime, styleText);
+		}
+	}
+
+	public void correct() {
+		Debug.Log ("Correct");
+		GameState.notifyFinishedLevelSuccessfully();
+	}
+	public void incorrect() {
+		Debug.Log ("Fail");
+		GameState.notifyDied();
+	}
+}
