@@ -35,7 +35,7 @@ public class mondrianC : MonoBehaviour {
 		// Narrows the bounce range by the ball's half-width: three half-widths on the left, two on
 		// the right, so the spawn stays on screen.
 		screenXBoundaries.x += gos.collider2D.bounds.extents.x*3;
-		screenXBoundaries.y += gos.collider2D.bounds.extents.x*2;
+		screenXBoundaries.y -= gos.collider2D.bounds.extents.x*2;
 		gos.transform.position = new Vector3(Random.Range(screenXBoundaries.x,screenXBoundaries.y),gos.transform.position.y,gos.transform.position.z);
 
 		//code for random choosing the exit
