@@ -156,7 +156,7 @@ public static class Scenes {
 		return box;
 	}
 
-	static void MainCamera () {
+	public static void MainCamera () {
 		GameObject o = Make ("Main Camera", 0, 0, -10);
 		o.tag = "MainCamera";
 		o.AddComponent<Camera> ();
