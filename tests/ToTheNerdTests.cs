@@ -41,32 +41,20 @@ public class ToTheNerdTests {
 		Assert.Equal (y, At ("Fist").y, 0.15);
 	}
 
-	[Fact]
-	public void NerdClickShowsOkAndWinsASecondLater () {
+	[Theory]
+	[InlineData (true)]
+	[InlineData (false)]
+	public void AnswerShowsItsObjectAndEndsTheLevelASecondLater (bool nerd) {
 		Play ("ToTheNerd");
 		Do ("wait 0.1");
-		Click ("Nerd(Clone)");
-		Assert.True (GameObject.Find ("Ok").renderer.enabled);
-		Assert.True (Spawner ().parameters ["goOk"]);
+		Click (nerd ? "Nerd(Clone)" : Other ());
+		Assert.True (GameObject.Find (nerd ? "Ok" : "Fail").renderer.enabled);
+		Assert.True (Spawner ().parameters [nerd ? "goOk" : "goFail"]);
 		Assert.Equal (1, Get<AudioSource> ("SpawnObject").plays);
 		Do ("wait 0.9");
-		Assert.Equal (1, GameState.nivel);
+		Assert.Equal ((5, 1), (GameState.vida, GameState.nivel));
 		Do ("wait 0.2");
-		Assert.Equal (2, GameState.nivel);
-	}
-
-	[Fact]
-	public void OtherClickShowsFailAndLosesASecondLater () {
-		Play ("ToTheNerd");
-		Do ("wait 0.1");
-		Click (Other ());
-		Assert.True (GameObject.Find ("Fail").renderer.enabled);
-		Assert.True (Spawner ().parameters ["goFail"]);
-		Assert.Equal (1, Get<AudioSource> ("SpawnObject").plays);
-		Do ("wait 0.9");
-		Assert.Equal (5, GameState.vida);
-		Do ("wait 0.2");
-		Assert.Equal (4, GameState.vida);
+		Assert.Equal (nerd ? (5, 2) : (4, 1), (GameState.vida, GameState.nivel));
 	}
 
 	[Fact]
