@@ -137,7 +137,7 @@ public static class Scenes {
 		mano.AddComponent<HandBehaviour> ();
 	}
 
-	static GameObject Make (string name, float x, float y, float z = 0) {
+	public static GameObject Make (string name, float x, float y, float z = 0) {
 		GameObject o = new GameObject (name);
 		o.transform.position = new Vector3 (x, y, z);
 		return o;
@@ -149,7 +149,7 @@ public static class Scenes {
 		return o;
 	}
 
-	static Collider2D Box (GameObject o, float width, float height, bool trigger = false) {
+	public static Collider2D Box (GameObject o, float width, float height, bool trigger = false) {
 		Collider2D box = o.AddComponent<Collider2D> ();
 		box.size = new Vector2 (width, height);
 		box.isTrigger = trigger;

@@ -12,10 +12,8 @@ public class ScriptTests {
 	}
 
 	static GameObject Box (string name, float x, bool trigger) {
-		GameObject o = new GameObject (name);
-		o.transform.position = new Vector3 (x, 0, 0);
-		Collider2D box = o.AddComponent<Collider2D> ();
-		box.isTrigger = trigger;
+		GameObject o = Scenes.Make (name, x, 0);
+		Scenes.Box (o, 1, 1, trigger);
 		if (!trigger) o.AddComponent<Rigidbody2D> ();
 		return o;
 	}
@@ -92,9 +90,7 @@ public class ScriptTests {
 		Attach (() => {
 			Scenes.MainCamera ();
 			new GameObject ("Script").AddComponent<scriptForAnimation> ();
-			GameObject cubo = new GameObject ("Cubo");
-			cubo.transform.position = new Vector3 (2, 1, 0);
-			cubo.AddComponent<BoxCollider> ();
+			Scenes.Make ("Cubo", 2, 1).AddComponent<BoxCollider> ();
 			Box ("Plano", -3, false);
 		});
 		TextWriter console = Console.Out;
