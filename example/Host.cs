@@ -66,7 +66,9 @@ public static class Host {
 	}
 
 	static void Move (string[] word) {
-		Input.mousePosition = Camera.main.WorldToScreenPoint (new Vector3 (Number (word [1]), Number (word [2]), 0));
+		// As the engine's, the mouse position's z is always 0.
+		Vector3 screen = Camera.main.WorldToScreenPoint (new Vector3 (Number (word [1]), Number (word [2]), 0));
+		Input.mousePosition = new Vector3 (screen.x, screen.y, 0);
 	}
 
 	static void Press (bool held) {

@@ -52,8 +52,9 @@ public class DesplazarBoca : MonoBehaviour {
 		if (MouseTecla.estado == 3) {
 			print ("MUEVO PUÑO");
 			GameObject moving = GameObject.FindGameObjectWithTag ("mano");
-			// Z is zeroed so the fist stays on the 2D sprite plane.
+			// Z is zeroed at both ends so the fist stays on the 2D sprite plane.
 			MouseTecla.pos_init.z = 0;
+			MouseTecla.pos_fin.z = 0;
 			moving.transform.position = MouseTecla.pos_init;
 			moving.renderer.enabled = true;
 			print ("MANO");

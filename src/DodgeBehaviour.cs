@@ -26,7 +26,7 @@ public class DodgeBehaviour : MonoBehaviour {
 			                                        (
 				dodgeProgress <= 0.1f ? dodgeProgress*10 :
 				dodgeProgress <= 0.6f ? 1 :
-				dodgeProgress <= 0.8f ? 1-(dodgeProgress-0.6f)*10 :
+				dodgeProgress <= 0.8f ? 1-(dodgeProgress-0.6f)*5 :
 				0
 				));
 

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Passes when the countdown runs out before the button is touched, and fails half a second after
-/// it is touched.
+/// Passes when the countdown runs out before the button is touched, and fails the countdown's
+/// length and half a second more after it is touched.
 /// </summary>
 public class Timer2 : MonoBehaviour {
 	
@@ -31,17 +31,15 @@ public class Timer2 : MonoBehaviour {
 		
 		if (!this.pressingButton.change) {
 
-			// Time is subtracted twice per frame here, so the countdown runs at double speed.
 			timeLeft = timeLeft - Time.deltaTime;
 
 			print (this.pressingButton.change);
 			
-			timeLeft = timeLeft - Time.deltaTime;
-			
 			//AQUI DIFERENTE AL SCRIPT DEL TIMER1
 			
-			if (timeLeft < 0){
-				// correct is not guarded and is called on every frame once timeLeft is below zero.
+			// cambio makes the result reported once, though timeLeft stays below zero.
+			if (timeLeft < 0 && !cambio){
+				cambio = true;
 				showRemaining = false; 
 				correct ();
 			}
@@ -49,8 +47,8 @@ public class Timer2 : MonoBehaviour {
 		else {
 			timeNext -= Time.deltaTime;
 			
-			// incorrect is likewise called on every frame once timeNext is below zero.
-			if (timeNext < 0) {
+			if (timeNext < 0 && !cambio) {
+				cambio = true;
 				incorrect();
 			}
 		}

@@ -31,6 +31,7 @@ public class spawner : MonoBehaviour {
 	public float fistAnimationLength;
 	private ObjectAnimation anim = new ObjectAnimation ();
 	private bool success;
+	private bool reported;
 
 	class ObjectAnimation{
 		public GameObject obj;
@@ -118,14 +119,15 @@ public class spawner : MonoBehaviour {
 		timeLeft -= Time.deltaTime;
 		if(timeLeft < 0){
 			showRemaining = false;
-			// A timeout does not set start, so the one-second delay is measured from whatever
-			// start already holds.
-			incorrect(true);
+			// A timeout counts only while no answer has finished the level. It does not set start,
+			// so the one-second delay is measured from whatever start already holds.
+			if (!finish) incorrect(true);
 		}
 		// Holds the result for one real-time second so the sound and animation can play, then
-		// reports every frame until the scene changes.
-		if (finish == true){
+		// reports it once.
+		if (finish == true && !reported){
 			if(Time.realtimeSinceStartup > start + 1.0f){
+				reported = true;
 				if (success){
 					GameState.notifyFinishedLevelSuccessfully();
 				}
@@ -154,8 +156,11 @@ public class spawner : MonoBehaviour {
 	}
 	
 	private void OnClick(){
-		// Each click relaunches the fist toward the cursor over fistAnimationLength seconds.
-		anim.StartAnimationTo(fist, Camera.main.ScreenToWorldPoint(Input.mousePosition), fistAnimationLength);
+		// Each click relaunches the fist toward the cursor over fistAnimationLength seconds, on the
+		// 2D sprite plane.
+		Vector3 destination = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		destination.z = 0;
+		anim.StartAnimationTo(fist, destination, fistAnimationLength);
 
 	}
 

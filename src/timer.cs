@@ -8,6 +8,8 @@ public class timer : MonoBehaviour {
 	private double timeLeft;
 	private bool cambio;
 	private bool showRemaining = true;
+	// Set when the result is reported, so that it is reported once.
+	private bool finished = false;
 	// Use this for initialization
 	void Start () {
 		styleText = new GUIStyle();
@@ -25,9 +27,8 @@ public class timer : MonoBehaviour {
 		// reset turns true only after a completed drag, so the timeout applies only before that.
 		if (MouseTecla.reset == false){
 			timeLeft -= Time.deltaTime;
-			// Stays below zero after firing, so notifyDied is called again each frame until the
-			// scene changes.
-			if(timeLeft < 0){
+			if(timeLeft < 0 && !finished){
+				finished = true;
 				showRemaining = false;
 				incorrect();
 			}
@@ -40,7 +41,8 @@ public class timer : MonoBehaviour {
 				cambio = true;
 			}
 			timeNext -= Time.deltaTime;
-			if (timeNext < 0) {
+			if (timeNext < 0 && !finished) {
+				finished = true;
 				correct ();
 			}
 		}

@@ -25,11 +25,11 @@ public class StupidButtonTests {
 	}
 
 	[Fact]
-	public void CountdownAtDoubleSpeedWinsWhenTheButtonIsLeftAlone () {
+	public void CountdownOfThreeSecondsWinsWhenTheButtonIsLeftAlone () {
 		Play ("Stupid_Button");
 		Do ("move -4 3");
 		Assert.Matches ("^02:9[0-9]$", Label ());
-		Do ("wait 1.4");
+		Do ("wait 2.9");
 		Assert.Equal ("Stupid_Button", Application.loadedLevelName);
 		Do ("wait 0.2");
 		Assert.Equal (2, GameState.nivel);

@@ -42,11 +42,13 @@ public class ToTheNerdTests {
 	}
 
 	[Theory]
-	[InlineData (true)]
-	[InlineData (false)]
-	public void AnswerShowsItsObjectAndEndsTheLevelASecondLater (bool nerd) {
+	[InlineData (true, false)]
+	[InlineData (false, false)]
+	[InlineData (true, true)] // the countdown runs out before the second is over
+	public void AnswerShowsItsObjectAndEndsTheLevelASecondLater (bool nerd, bool late) {
 		Play ("ToTheNerd");
 		Do ("wait 0.1");
+		while (late && !Label ().StartsWith ("00:4")) Engine.Frame ();
 		Click (nerd ? "Nerd(Clone)" : Other ());
 		Assert.True (GameObject.Find (nerd ? "Ok" : "Fail").renderer.enabled);
 		Assert.True (Spawner ().parameters [nerd ? "goOk" : "goFail"]);
