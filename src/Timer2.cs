@@ -54,19 +54,19 @@ public class Timer2 : MonoBehaviour {
 		}
 	}
 	void OnGUI(){
-		double nextsecond = timeLeft % 60;
-		double nextmili = timeLeft * 100 % 100;
+		double seconds = timeLeft % 60;
+		double fraction = timeLeft * 100 % 100;
 		
 		
-		int first=(int)nextsecond;
+		int integerseconds=(int)seconds;
 		
-		int second = (int)nextmili;
+		int integerfractions = (int)fraction;
 		
 		//el string para que el primer valor sea decimal y el segundo milisegundos
-		string timernotime = string.Format ("{0:00}:{1:00}",first, second);
+		string timeString = string.Format ("{0:00}:{1:00}",integerseconds, integerfractions);
 		
 		if (showRemaining) {
-			GUI.Label (new Rect (0,0, 10, 10), timernotime, styleText);
+			GUI.Label (new Rect (0,0, 10, 10), timeString, styleText);
 		}
 	}
 

@@ -165,13 +165,13 @@ public class spawner : MonoBehaviour {
 	}
 
 	void OnGUI(){
-		double minutes = timeLeft % 60;
+		double seconds = timeLeft % 60;
 		double fraction = (timeLeft * 100) % 100;
 		
-		int integerminutes = (int)minutes;
+		int integerseconds = (int)seconds;
 		int integerfractions = (int)fraction;
 		
-		string timeString = string.Format ("{0:00}:{1:00}", integerminutes, integerfractions);
+		string timeString = string.Format ("{0:00}:{1:00}", integerseconds, integerfractions);
 		
 		if(showRemaining){
 			GUI.Label(new Rect(0,0,10,10), timeString, styleText);

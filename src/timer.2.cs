@@ -46,20 +46,20 @@ public class Timer : MonoBehaviour {
 		}
 	}
 	void OnGUI(){
-		double nextsecond = timeLeft % 60;
+		double seconds = timeLeft % 60;
 		// For 3.47 seconds left, this gives 347 % 100 = 47 hundredths, shown as "03:47".
-		double nextmili = timeLeft * 100 % 100;
+		double fraction = timeLeft * 100 % 100;
 		
 		
-		int first=(int)nextsecond;
+		int integerseconds=(int)seconds;
 		
-		int second = (int)nextmili;
+		int integerfractions = (int)fraction;
 		
 		//el string para que el primer valor sea decimal y el segundo milisegundos
-		string timernotime = string.Format ("{0:00}:{1:00}", first, second);
+		string timeString = string.Format ("{0:00}:{1:00}", integerseconds, integerfractions);
 		
 		if (showRemaining) {
-			GUI.Label (new Rect (0,0, 10, 10), timernotime, styleText);
+			GUI.Label (new Rect (0,0, 10, 10), timeString, styleText);
 		}
 	}
 

@@ -49,15 +49,14 @@ public class timer : MonoBehaviour {
 	}
 
 	void OnGUI(){
-		// Despite the name this is whole seconds, and the second value is hundredths: 1.37 shows
-		// "01:37".
-		double minutes = timeLeft % 60;
+		// Whole seconds, then hundredths: 1.37 shows "01:37".
+		double seconds = timeLeft % 60;
 		double fraction = (timeLeft * 100) % 100;
 
-		int integerminutes = (int)minutes;
+		int integerseconds = (int)seconds;
 		int integerfractions = (int)fraction;
 
-		string timeString = string.Format ("{0:00}:{1:00}", integerminutes, integerfractions);
+		string timeString = string.Format ("{0:00}:{1:00}", integerseconds, integerfractions);
 
 		if(showRemaining){
 			GUI.Label(new Rect(0,0,10,10), timeString, styleText);
