@@ -9,7 +9,7 @@ public class Timer2 : MonoBehaviour {
 	private double timeLeft;
 	private double timeNext;
 	private GUIStyle styleText;
-	private bool cambio;
+	private bool finished;
 	public WhenCollisionPressButton pressingButton;
 
 	
@@ -18,7 +18,7 @@ public class Timer2 : MonoBehaviour {
 	void Start (){
 		
 		timeLeft=3; //EL TIEMPO NO PUEDE SER MENOR QUE EL DE UNA DE LAS DOS ANIMACIONES
-		cambio = false;
+		finished = false;
 		// Gives 0.5 seconds past the countdown's start value before a press reports a failure.
 		timeNext = timeLeft + 0.5;
 		styleText = new GUIStyle();
@@ -37,9 +37,9 @@ public class Timer2 : MonoBehaviour {
 			
 			//AQUI DIFERENTE AL SCRIPT DEL TIMER1
 			
-			// cambio makes the result reported once, though timeLeft stays below zero.
-			if (timeLeft < 0 && !cambio){
-				cambio = true;
+			// finished makes the result reported once, though timeLeft stays below zero.
+			if (timeLeft < 0 && !finished){
+				finished = true;
 				showRemaining = false; 
 				correct ();
 			}
@@ -47,8 +47,8 @@ public class Timer2 : MonoBehaviour {
 		else {
 			timeNext -= Time.deltaTime;
 			
-			if (timeNext < 0 && !cambio) {
-				cambio = true;
+			if (timeNext < 0 && !finished) {
+				finished = true;
 				incorrect();
 			}
 		}
