@@ -14,11 +14,11 @@ public class AnimateFollowingMouse : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Normalized 0 to 1 vertical mouse position drives the animation frame directly.
-		Vector3 worldPoint = ObjectAnimation.GetNormalizedMouse ();
+		Vector3 normalizedMouse = ObjectAnimation.GetNormalizedMouse ();
 		
-		animatorCuchillo.Play ("PJ_cargar", -1, worldPoint.y);
+		animatorCuchillo.Play ("PJ_cargar", -1, normalizedMouse.y);
 		// The cake animates at four times speed with the mouse at the bottom and stops with it at
 		// the top.
-		animatorCake.speed = (1 - worldPoint.y) * 4;
+		animatorCake.speed = (1 - normalizedMouse.y) * 4;
 	}
 }
