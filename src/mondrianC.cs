@@ -22,7 +22,7 @@ public class mondrianC : MonoBehaviour {
 		styleText.fontSize = 45;
 
 		//changes the speed and timeleft according to level
-		speed = 0.25f + (float)level*0.06f;
+		speed = 0.25f + level*0.06f;
 		timeLeft = 10-level;
 		
 		gos = GameObject.Find("Yellow");
@@ -81,8 +81,7 @@ public class mondrianC : MonoBehaviour {
 				gos.transform.position = new Vector3(gos.transform.position.x - speed ,gos.transform.position.y,gos.transform.position.z);
 			}
 			
-			Vector3 cpos = gos.transform.position;
-			if ( cpos.x >= screenXBoundaries.y ||  gos.transform.position.x <= screenXBoundaries.x)
+			if ( gos.transform.position.x >= screenXBoundaries.y ||  gos.transform.position.x <= screenXBoundaries.x)
 			{
 				// Toggles between 1 and 0, so direction 0 means moving left.
 				direction = (direction + 1) % 2;
