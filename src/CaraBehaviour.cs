@@ -1,14 +1,14 @@
 using UnityEngine;
 
+/// <summary>
+/// Forwards the face's mouse events into the shared PulsarTeclaMouse state.
+/// </summary>
 public class CaraBehaviour : MonoBehaviour {
 	public PulsarTeclaMouse MouseTecla;
 	// Use this for initialization
 	void Start () {
 		print ("Start");
 	}
-	/// <summary>
-	/// Forwards the face's mouse events into the shared PulsarTeclaMouse state.
-	/// </summary>
 	public void OnInitialMouseDown(Vector3 position) {
 		print("initial mouse down");
 	}

@@ -15,7 +15,7 @@ public class anim_boca : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// State 9 is never set in the shown code, so the mouth keeps toggling.
+		// No script sets state 9, so the mouth keeps toggling.
 		if (MouseTecla.estado != 9){
 			t+=Time.deltaTime;
 			// Toggles every 0.4 s; subtracting 0.4 rather than zeroing keeps the timing from
